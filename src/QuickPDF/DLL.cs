@@ -13,7 +13,6 @@ namespace QuickPDF
 
 		public void RegisterForShutdown(int instanceID)
 		{
-			// Throws if shutDownList was never assigned.
 			shutDownList.Add(instanceID);
 
 		}

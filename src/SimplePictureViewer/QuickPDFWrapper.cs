@@ -30,6 +30,12 @@ namespace SimplePictureViewer
 		
 		private int LastPageCount;
 
+		// An explicit static constructor makes the library (and its licence message) load on the
+		// first use of Instance, not whenever a method that names it is compiled.
+		static QuickPDFWrapper()
+		{
+		}
+
 		private QuickPDFWrapper()
 		{
 			LastPageCount = 0;

@@ -1,0 +1,71 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace SimplePictureViewer
+{
+	/// <summary>
+	/// Paints Image scaled to ImageWidth x ImageHeight at (WidthOffset, HeightOffset) on its
+	/// BackColor. frmView does all zoom and scroll arithmetic and only sets these values.
+	/// </summary>
+	class ZoomPictureBox : ScrollableControl
+	{
+		private Image image;
+
+		public int ImageWidth;
+		public int ImageHeight;
+		public int WidthOffset;
+		public int HeightOffset;
+		public int CurrentPage;
+		public bool isImageSmallerThanWindow;
+		public bool isScrollOperation;
+		public bool Fullscreen;
+		public InterpolationMode InterpolationMode = InterpolationMode.HighQualityBicubic;
+
+		public ZoomPictureBox()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+		}//end constructor
+
+		public Image Image
+		{
+			get
+			{
+				return image;
+			}
+			set
+			{
+				image = value;
+				Invalidate();
+			}
+		}//end Image
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			e.Graphics.Clear(BackColor);
+			Rectangle visible = Rectangle.Intersect(new Rectangle(WidthOffset, HeightOffset, ImageWidth, ImageHeight), ClientRectangle);
+			if(image != null && !visible.IsEmpty)
+			{
+				// Only a copy of the visible part is drawn: libgdiplus (Mono) corrupts its heap when
+				// a bitmap it has drawn is rotated later, and frmView rotates Image in place.
+				float scaleX = (float)image.Width / ImageWidth;
+				float scaleY = (float)image.Height / ImageHeight;
+				Rectangle source = Rectangle.Intersect(new Rectangle(0, 0, image.Width, image.Height), Rectangle.FromLTRB(
+					(int)((visible.Left - WidthOffset) * scaleX), (int)((visible.Top - HeightOffset) * scaleY),
+					(int)Math.Ceiling((visible.Right - WidthOffset) * scaleX), (int)Math.Ceiling((visible.Bottom - HeightOffset) * scaleY)));
+				if(!source.IsEmpty)
+				{
+					using(Bitmap part = ((Bitmap)image).Clone(source, PixelFormat.Format32bppArgb))
+					{
+						e.Graphics.InterpolationMode = InterpolationMode;
+						e.Graphics.DrawImage(part, new RectangleF(WidthOffset + source.X / scaleX, HeightOffset + source.Y / scaleY, source.Width / scaleX, source.Height / scaleY));
+					}
+				}
+			}
+			isScrollOperation = false;
+			base.OnPaint(e);
+		}//end OnPaint
+	}//end class ZoomPictureBox
+}//end namespace
