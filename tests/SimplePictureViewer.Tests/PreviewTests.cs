@@ -186,6 +186,12 @@ namespace SimplePictureViewer.Tests
 			Assert.True(bookmarks.AddBookmark("x", "/x"));
 			Assert.Equal("/x", Settings.Instance.BookmarkPaths[5]);
 			Assert.Equal("x", Settings.Instance.BookmarkNames[5]);
+			for (int i = 0; i < 100; i++)
+			{
+				Settings.Instance.BookmarkNames[i] = "";
+				Settings.Instance.BookmarkPaths[i] = "";
+			}
+			Settings.Instance.Save();
 		}
 
 		[Fact]
