@@ -48,20 +48,25 @@ namespace SimplePictureViewer
 			Rectangle visible = Rectangle.Intersect(new Rectangle(WidthOffset, HeightOffset, ImageWidth, ImageHeight), ClientRectangle);
 			if(image != null && !visible.IsEmpty)
 			{
-				// Only a copy of the visible part is drawn: libgdiplus (Mono) corrupts its heap when
-				// a bitmap it has drawn is rotated later, and frmView rotates Image in place.
-				float scaleX = (float)image.Width / ImageWidth;
-				float scaleY = (float)image.Height / ImageHeight;
-				Rectangle source = Rectangle.Intersect(new Rectangle(0, 0, image.Width, image.Height), Rectangle.FromLTRB(
-					(int)((visible.Left - WidthOffset) * scaleX), (int)((visible.Top - HeightOffset) * scaleY),
-					(int)Math.Ceiling((visible.Right - WidthOffset) * scaleX), (int)Math.Ceiling((visible.Bottom - HeightOffset) * scaleY)));
-				if(!source.IsEmpty)
+				try
 				{
+					// Only a copy of the visible part is drawn: libgdiplus (Mono) corrupts its heap
+					// when a bitmap it has drawn is rotated later, and frmView rotates Image in place.
+					float scaleX = (float)image.Width / ImageWidth;
+					float scaleY = (float)image.Height / ImageHeight;
+					Rectangle source = Rectangle.Intersect(new Rectangle(0, 0, image.Width, image.Height), Rectangle.FromLTRB(
+						(int)((visible.Left - WidthOffset) * scaleX), (int)((visible.Top - HeightOffset) * scaleY),
+						(int)Math.Ceiling((visible.Right - WidthOffset) * scaleX), (int)Math.Ceiling((visible.Bottom - HeightOffset) * scaleY)));
 					using(Bitmap part = ((Bitmap)image).Clone(source, PixelFormat.Format32bppArgb))
 					{
 						e.Graphics.InterpolationMode = InterpolationMode;
 						e.Graphics.DrawImage(part, new RectangleF(WidthOffset + source.X / scaleX, HeightOffset + source.Y / scaleY, source.Width / scaleX, source.Height / scaleY));
 					}
+				}
+				catch(ArgumentException)
+				{
+					// frmView.DeleteFile disposes the image first, and it stays set when the delete
+					// fails: nothing is drawn then.
 				}
 			}
 			isScrollOperation = false;

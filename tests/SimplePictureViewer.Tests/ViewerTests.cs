@@ -312,6 +312,11 @@ namespace SimplePictureViewer.Tests
 			Assert.False(File.Exists(Path.Combine(dir, "a.jpg")));
 			Assert.Equal("b.png", Status(v, "Filename"));
 			Assert.Equal("1 / 3", Status(v, "FileCount"));
+
+			Settings.Instance.MoveToRecycleBin = "1"; // no Windows shell here: the delete fails
+			Assert.NotNull(TestHelpers.Answer<Form>(() => Key(v, Keys.Delete), null, DialogResult.OK));
+			v.Refresh(); // the released image is not drawn, and nothing breaks
+			Assert.True(File.Exists(Path.Combine(dir, "b.png")));
 		}
 
 		[Fact]
