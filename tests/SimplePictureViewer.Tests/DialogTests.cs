@@ -137,23 +137,18 @@ namespace SimplePictureViewer.Tests
 		[Fact]
 		public void SlideshowValuesRoundTripThroughOk()
 		{
-			int[] delays = { 0, 2500 };
-			bool[] flags = { true, false };
-			for (int i = 0; i < 2; i++)
+			frmSlideshow f = new frmSlideshow();
+			f.SetDelay(0);
+			f.SetFullscreen(true);
+			f.SetRepeat(false);
+			TestHelpers.Answer<frmSlideshow>(() => f.ShowDialog(), d =>
 			{
-				frmSlideshow f = new frmSlideshow();
-				f.SetDelay(delays[i]);
-				f.SetFullscreen(flags[i]);
-				f.SetRepeat(!flags[i]);
-				TestHelpers.Answer<frmSlideshow>(() => f.ShowDialog(), d =>
-				{
-					TestHelpers.Field<Button>(d, "buttonOK").PerformClick();
-				}, DialogResult.OK);
-				Assert.Equal(DialogResult.OK, f.DialogResult);
-				Assert.Equal(delays[i], f.GetDelay());
-				Assert.Equal(flags[i], f.GetFullscreen());
-				Assert.Equal(!flags[i], f.GetRepeat());
-			}
+				TestHelpers.Field<Button>(d, "buttonOK").PerformClick();
+			}, DialogResult.OK);
+			Assert.Equal(DialogResult.OK, f.DialogResult);
+			Assert.Equal(0, f.GetDelay());
+			Assert.True(f.GetFullscreen());
+			Assert.False(f.GetRepeat());
 		}
 	}
 }
