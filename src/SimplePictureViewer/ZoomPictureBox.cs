@@ -42,6 +42,12 @@ namespace SimplePictureViewer
 			}
 		}//end Image
 
+		// The arrow keys scroll the image in frmView_KeyDown instead of moving the focus.
+		protected override bool IsInputKey(Keys keyData)
+		{
+			return keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right || base.IsInputKey(keyData);
+		}//end IsInputKey
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			e.Graphics.Clear(BackColor);

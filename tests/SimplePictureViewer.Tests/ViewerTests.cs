@@ -121,8 +121,13 @@ namespace SimplePictureViewer.Tests
 			TestHelpers.Call(v, "contextMenuStrip1_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items["toolStripMenuItemZoom200"]));
 			Assert.Equal(200, Zoom(v)); // 1600x1200: more than the screen
 			int x = BoxField<int>(v, "WidthOffset"), y = BoxField<int>(v, "HeightOffset");
-			Key(v, Keys.Right);
-			Key(v, Keys.Down);
+			Control box = (Control)Box(v);
+			foreach (Keys key in new[] { Keys.Right, Keys.Down })
+			{
+				// As a pressed key arrives at the focused picture box: WM_KEYDOWN, then KeyDown.
+				Message m = Message.Create(box.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+				if (!box.PreProcessMessage(ref m)) TestHelpers.Call(box, "WndProc", m);
+			}
 			Assert.True(BoxField<int>(v, "WidthOffset") < x || BoxField<int>(v, "HeightOffset") < y);
 			int y2 = BoxField<int>(v, "HeightOffset");
 			TestHelpers.Call(v, "frmView_MouseDown", v, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
