@@ -58,12 +58,15 @@ namespace SimplePictureViewer
 				{
 					// Only a copy of the visible part is drawn: libgdiplus (Mono) corrupts its heap
 					// when a bitmap it has drawn is rotated later, and frmView rotates Image in place.
+					// Its Clone keeps a JPEG's or BMP's 24bpp format, which Mono's double buffer does not
+					// draw unscaled over the whole control: new Bitmap makes the copy 32bpp ARGB.
 					float scaleX = (float)image.Width / ImageWidth;
 					float scaleY = (float)image.Height / ImageHeight;
 					Rectangle source = Rectangle.Intersect(new Rectangle(0, 0, image.Width, image.Height), Rectangle.FromLTRB(
 						(int)((visible.Left - WidthOffset) * scaleX), (int)((visible.Top - HeightOffset) * scaleY),
 						(int)Math.Ceiling((visible.Right - WidthOffset) * scaleX), (int)Math.Ceiling((visible.Bottom - HeightOffset) * scaleY)));
-					using(Bitmap part = ((Bitmap)image).Clone(source, PixelFormat.Format32bppArgb))
+					using(Bitmap clone = ((Bitmap)image).Clone(source, PixelFormat.Format32bppArgb))
+					using(Bitmap part = new Bitmap(clone))
 					{
 						e.Graphics.InterpolationMode = InterpolationMode;
 						e.Graphics.DrawImage(part, new RectangleF(WidthOffset + source.X / scaleX, HeightOffset + source.Y / scaleY, source.Width / scaleX, source.Height / scaleY));
