@@ -411,6 +411,7 @@ namespace SimplePictureViewer
 					}
 					catch
 					{
+						extractor.Dispose();
 						frmPassword f_pw = new frmPassword();
 						f_pw.textBoxPassword.Text = "";
 						f_pw.ShowDialog();
@@ -681,7 +682,7 @@ namespace SimplePictureViewer
 
 		/// <summary>
 		/// Falls back to the WinLogo icon on any failure. The Clone gives an icon separate from the
-		/// shell-returned handle.
+		/// shell-returned handle, which is then destroyed.
 		/// </summary>
 		private Icon GetIconSmall(string t)
 		{
@@ -691,6 +692,7 @@ namespace SimplePictureViewer
 				Shell32Info shell32Info = new Shell32Info(t);
 				hPointer = shell32Info.GetIcon(Shell32.FileAttributes.Icon | Shell32.FileAttributes.SmallIcon);
 				Icon ixIcon = (Icon)Icon.FromHandle(hPointer).Clone();
+				DestroyIcon(hPointer);
 				int iw = ixIcon.Width;      // エラーが発生してもウィンドウが生成される魔法
 				return ixIcon;
 			}
@@ -708,6 +710,7 @@ namespace SimplePictureViewer
 				Shell32Info shell32Info = new Shell32Info(t);
 				hPointer = shell32Info.GetIcon(Shell32.FileAttributes.Icon | Shell32.FileAttributes.LargeIcon);
 				Icon ixIcon = (Icon)Icon.FromHandle(hPointer).Clone();
+				DestroyIcon(hPointer);
 				int iw = ixIcon.Width;      // エラーが発生してもウィンドウが生成される魔法
 				return ixIcon;
 			}

@@ -273,8 +273,7 @@ namespace SimplePictureViewer
 			{
 				return 0;
 			}
-			// Equals("file") is used here, unlike the EndsWith checks that follow it.
-			if(((String)item1.Tag).Equals("directory") && ((String)item2.Tag).Equals("file"))
+			if(((String)item1.Tag).Equals("directory") && ((String)item2.Tag).EndsWith("file"))
 			{
 				return -1;
 			}

@@ -74,8 +74,8 @@ namespace SimplePictureViewer
 				}
 				catch(ArgumentException)
 				{
-					// frmView.DeleteFile disposes the image first, and it stays set when the delete
-					// fails: nothing is drawn then.
+					// frmView disposes the image before a delete or loading the next one, and sets
+					// the new one only afterwards: a disposed image is not drawn.
 				}
 			}
 			isScrollOperation = false;

@@ -46,7 +46,7 @@ namespace SimplePictureViewer
         {
             try
             {
-                Registry.CurrentUser.CreateSubKey(KeyName).DeleteValue(ValueName);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyName)) key.DeleteValue(ValueName);
             }
             catch { }
         }

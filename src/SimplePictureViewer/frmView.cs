@@ -2825,6 +2825,7 @@ namespace SimplePictureViewer
 				}
 				catch(Exception ex)
 				{
+					ShowImage((string)filelist[fileIndex],currentpage);
 					MessageBox.Show("Unable to delete file.\n\n"+ex.Message, "SimplePictureViewer", 
 						MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
@@ -2870,6 +2871,7 @@ namespace SimplePictureViewer
                 }
                 catch
                 {
+                    if (inStream != null) inStream.Close();
                     MessageBox.Show("Error reading file.", "SimplePictureViewer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
@@ -2891,7 +2893,15 @@ namespace SimplePictureViewer
                 inStreamArc=new MemoryStream();
                 extr.ExtractFile((string) filelist[fileIndex], inStreamArc);
                 extr.Dispose();
-                image = Image.FromStream(inStreamArc, true, true);
+                try
+                {
+                    image = Image.FromStream(inStreamArc, true, true);
+                }
+                catch
+                {
+                    MessageBox.Show("Error reading file.", "SimplePictureViewer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
             }
 			EXIFImageInfo ifdinfo = new EXIFImageInfo(image);
 
@@ -3003,6 +3013,8 @@ namespace SimplePictureViewer
 						if(fn != null) fn.Delete();
 					}
 					catch {}
+					if (inStream != null) inStream.Close();
+					if (image != null) image.Dispose();
 					MessageBox.Show("   Saving the modified file failed.   ", "SimplePictureViewer", 
 						MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
@@ -3013,6 +3025,7 @@ namespace SimplePictureViewer
 			else
 			{
 				// Release streams
+				image.Dispose();
 				if (inStream != null)
 				{
 					inStream.Close();
@@ -3076,7 +3089,16 @@ namespace SimplePictureViewer
                     filename  = f.Name;
                     origfile  = f.FullName;
                     inStream  = f.OpenRead();
-                    image = Image.FromStream(inStream, true, true);
+                    try
+                    {
+                        image = Image.FromStream(inStream, true, true);
+                    }
+                    catch
+                    {
+                        inStream.Close();
+                        MessageBox.Show("Error reading file.", "SimplePictureViewer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
                 }
                 else
                 {
@@ -3101,7 +3123,15 @@ namespace SimplePictureViewer
                 inStreamArc=new MemoryStream();
                 extr.ExtractFile((string) filelist[fileIndex], inStreamArc);
                 extr.Dispose();
-                image = Image.FromStream(inStreamArc, true, true);
+                try
+                {
+                    image = Image.FromStream(inStreamArc, true, true);
+                }
+                catch
+                {
+                    MessageBox.Show("Error reading file.", "SimplePictureViewer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
             }
 
             try
@@ -3113,6 +3143,7 @@ namespace SimplePictureViewer
                 Longitude     = image.GetPropertyItem(4);
 
                 // Release streams
+                image.Dispose();
 				if (inStream != null)
 				{
 					inStream.Close();
@@ -3128,6 +3159,7 @@ namespace SimplePictureViewer
             {
                 MessageBox.Show("No GPS information found in image.", "SimplePictureViewer", 
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                image.Dispose();
 				if (inStream != null)
 				{
 					inStream.Close();

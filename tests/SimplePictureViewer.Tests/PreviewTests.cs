@@ -103,6 +103,9 @@ namespace SimplePictureViewer.Tests
 			sorter.SetSortOrder(0);
 			Assert.True(sorter.Compare(fileA, member) < 0);
 			Assert.Equal(0, sorter.Compare(drive, item("/boot", "drive")));
+			sorter.SetSortColumn(1); // size ascending: directories before archive members
+			Assert.True(sorter.Compare(dirB, member) < 0);
+			Assert.True(sorter.Compare(member, dirB) > 0);
 		}
 
 		[Fact]

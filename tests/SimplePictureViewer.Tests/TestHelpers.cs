@@ -104,11 +104,17 @@ namespace SimplePictureViewer.Tests
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
+				// A tick can come while ShowDialog is still showing the form, before its modal loop
+				// starts, and the result set then can be lost: it is set again until the form is gone.
+				if (seen != null)
+				{
+					if (seen.Visible) seen.DialogResult = result;
+					return;
+				}
 				foreach (Form f in Application.OpenForms)
 				{
 					if (f is T && f.Visible && f.Modal)
 					{
-						timer.Stop();
 						seen = (T)f;
 						if (answer != null) answer(seen);
 						seen.DialogResult = result;

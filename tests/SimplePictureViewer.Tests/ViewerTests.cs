@@ -295,12 +295,20 @@ namespace SimplePictureViewer.Tests
 		[Fact]
 		public void LocationWithoutGpsSaysSo()
 		{
+			File.WriteAllText(Path.Combine(dir, "bad.png"), "not an image");
 			frmView v = Open("a.jpg");
+			Func<string> location = () =>
+			{
+				Form said = TestHelpers.Answer<Form>(() => Click(v, "location"), null, DialogResult.OK);
+				// Mono's message box keeps its text in a private field
+				return string.Join("|", said.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Select(f => f.GetValue(said) as string));
+			};
 
-			Form said = TestHelpers.Answer<Form>(() => Click(v, "location"), null, DialogResult.OK);
-
-			// Mono's message box keeps its text in a private field
-			Assert.Contains(said.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Select(f => f.GetValue(said) as string), t => t != null && t.Contains("No GPS information"));
+			Assert.Contains("No GPS information", location());
+			Key(v, Keys.Next);
+			Key(v, Keys.Next);
+			Assert.Equal("bad.png", Status(v, "Filename"));
+			Assert.Contains("Error reading file.", location());
 		}
 
 		[Fact]
@@ -320,7 +328,9 @@ namespace SimplePictureViewer.Tests
 
 			Settings.Instance.MoveToRecycleBin = "1"; // no Windows shell here: the delete fails
 			Assert.NotNull(TestHelpers.Answer<Form>(() => Key(v, Keys.Delete), null, DialogResult.OK));
-			v.Refresh(); // the released image is not drawn, and nothing breaks
+			v.Refresh(); // the image is shown again
+			Assert.Equal("1600x1200", Status(v, "Size"));
+			Key(v, Keys.Add);
 			Assert.True(File.Exists(Path.Combine(dir, "b.png")));
 		}
 
