@@ -58,28 +58,28 @@ namespace SimplePictureViewer {
                 // below get their defaults instead of null for a fresh install. The date and time
                 // text follows the current culture.
                 Microsoft.Win32.Registry.SetValue(this.RegistryPath, "LastRun", System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString(), Microsoft.Win32.RegistryValueKind.String);
-                this.FormWidth = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormWidth", (int)this.FormWidth);
-                this.FormHeight = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormHeight", (int)this.FormHeight);
-                this.FormLocationX = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormLocationX", (int)this.FormLocationX);
-                this.FormLocationY = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormLocationY", (int)this.FormLocationY);
-                this.SplitterDistance = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SplitterDistance", (int)this.SplitterDistance);
-                this.LastDirectory = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "LastDirectory", (string)this.LastDirectory);
-                this.FirstRun = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FirstRun", (string)this.FirstRun);
-                this.InterpolationMode = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "InterpolationMode", (string)this.InterpolationMode);
-                this.ConfirmDelete = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "ConfirmDelete", (string)this.ConfirmDelete);
-                this.MoveToRecycleBin = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "MoveToRecycleBin", (string)this.MoveToRecycleBin);
-                this.SlideshowDelay = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SlideshowDelay", (int)this.SlideshowDelay);
-                this.SlideshowFullscreen = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SlideshowFullscreen", (string)this.SlideshowFullscreen);
-                this.SlideshowRepeat = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SlideshowRepeat", (string)this.SlideshowRepeat);
+                this.FormWidth = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormWidth", this.FormWidth);
+                this.FormHeight = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormHeight", this.FormHeight);
+                this.FormLocationX = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormLocationX", this.FormLocationX);
+                this.FormLocationY = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FormLocationY", this.FormLocationY);
+                this.SplitterDistance = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SplitterDistance", this.SplitterDistance);
+                this.LastDirectory = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "LastDirectory", this.LastDirectory);
+                this.FirstRun = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "FirstRun", this.FirstRun);
+                this.InterpolationMode = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "InterpolationMode", this.InterpolationMode);
+                this.ConfirmDelete = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "ConfirmDelete", this.ConfirmDelete);
+                this.MoveToRecycleBin = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "MoveToRecycleBin", this.MoveToRecycleBin);
+                this.SlideshowDelay = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SlideshowDelay", this.SlideshowDelay);
+                this.SlideshowFullscreen = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SlideshowFullscreen", this.SlideshowFullscreen);
+                this.SlideshowRepeat = (string)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SlideshowRepeat", this.SlideshowRepeat);
                 // The flag is written as a DWord, so it reads back as an int (1 or 0) and is
                 // turned into a bool here. A missing value falls back to the current bool.
                 this.SupportPDF = Convert.ToBoolean(Microsoft.Win32.Registry.GetValue(this.RegistryPath, "SupportPDF", this.SupportPDF));
-                this.RenderPDFDPI = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "RenderPDFDPI", (int)this.RenderPDFDPI);
+                this.RenderPDFDPI = (int)Microsoft.Win32.Registry.GetValue(this.RegistryPath, "RenderPDFDPI", this.RenderPDFDPI);
 
                 // When no stored value exists, the current arrays come back and are copied onto
                 // themselves.
-                String[] registryBookmarkNames = (string[])Microsoft.Win32.Registry.GetValue(this.RegistryPath, "BookmarkNames", (string[])this.BookmarkNames);
-                String[] registryBookmarkPaths = (string[])Microsoft.Win32.Registry.GetValue(this.RegistryPath, "BookmarkPaths", (string[])this.BookmarkPaths);
+                String[] registryBookmarkNames = (string[])Microsoft.Win32.Registry.GetValue(this.RegistryPath, "BookmarkNames", this.BookmarkNames);
+                String[] registryBookmarkPaths = (string[])Microsoft.Win32.Registry.GetValue(this.RegistryPath, "BookmarkPaths", this.BookmarkPaths);
                 // All 100 slots are blanked before the copy, so slots past the end of the stored
                 // list read as empty rather than keeping earlier values.
                 for (int i = 0; i < 100; i++) {
