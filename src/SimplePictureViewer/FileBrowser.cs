@@ -483,7 +483,7 @@ namespace SimplePictureViewer
 						// Folder entries are skipped, so nested paths show as flat names.
 						if (!fi.IsDirectory)
 						{
-							lvi = new ListViewItem(fi.FileName.ToString());
+							lvi = new ListViewItem(fi.FileName);
 							lvi.Tag = "archivefile";
 							lvi.Name = fi.FileName;
 							lvi.SubItems.Add(fi.Size.ToString("n0"));
@@ -688,7 +688,6 @@ namespace SimplePictureViewer
 		{
 			try
 			{
-				Icon icon = SystemIcons.WinLogo;
 				Shell32Info shell32Info = new Shell32Info(t);
 				hPointer = shell32Info.GetIcon(Shell32.FileAttributes.Icon | Shell32.FileAttributes.SmallIcon);
 				Icon ixIcon = (Icon)Icon.FromHandle(hPointer).Clone();
@@ -706,7 +705,6 @@ namespace SimplePictureViewer
 		{
 			try
 			{
-				Icon icon = SystemIcons.WinLogo;
 				Shell32Info shell32Info = new Shell32Info(t);
 				hPointer = shell32Info.GetIcon(Shell32.FileAttributes.Icon | Shell32.FileAttributes.LargeIcon);
 				Icon ixIcon = (Icon)Icon.FromHandle(hPointer).Clone();
