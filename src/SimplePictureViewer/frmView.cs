@@ -1164,12 +1164,9 @@ namespace SimplePictureViewer
 			// depends on it, so it must not be updated earlier.
 			OldFactor=(float)currentzoom/(float)100;			
 			currentzoom=ZoomFactor;
-			OldStartXShift=zoomPicBox.ImageWidth;
-			OldStartYShift=zoomPicBox.ImageHeight;
 			zoomPicBox.ImageWidth=(int)((float)image.Width*NewFactor);
 			zoomPicBox.ImageHeight=(int)((float)image.Height*NewFactor);
 
-			ClientWidth=ClientSize.Width; ClientHeight=ClientSize.Height;
 			ClientWidth=zoomPicBox.ImageWidth;
 			ClientHeight=zoomPicBox.ImageHeight+toolStrip1.Height+statusStrip1.Height;
 
@@ -1308,8 +1305,6 @@ namespace SimplePictureViewer
 			NewFactor=(float)ZoomFactor/(float)100;
 			OldFactor=(float)currentzoom/(float)100;			
 			currentzoom=ZoomFactor;
-			StartXShift=zoomPicBox.ImageWidth;
-			StartYShift=zoomPicBox.ImageHeight;
 			zoomPicBox.ImageWidth=(int)((float)image.Width*NewFactor);
 			zoomPicBox.ImageHeight=(int)((float)image.Height*NewFactor);
 			
