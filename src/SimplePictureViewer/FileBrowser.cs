@@ -153,7 +153,7 @@ namespace SimplePictureViewer
 			ListViewItem lvi;               // 追加するアイテム
 			ListViewItem lvi_selected = null;   // 選択アイテム
 			int iIconIndex;
-			string ex;
+			string iconKey;
 			string PathOld;
 
 			int n_files = 0;
@@ -264,26 +264,26 @@ namespace SimplePictureViewer
 						switch (f.Extension.ToLower())
 						{
 							case ".exe":
-								ex = f.FullName;
+								iconKey = f.FullName;
 								break;
 							case ".ico":
-								ex = f.FullName;
+								iconKey = f.FullName;
 								break;
 							case ".icn":
-								ex = f.FullName;
+								iconKey = f.FullName;
 								break;
 							default:
-								ex = f.Extension;
+								iconKey = f.Extension;
 								break;
 						}
 
-						if (!imageList.Images.ContainsKey(ex))
+						if (!imageList.Images.ContainsKey(iconKey))
 						{
 							icon = GetIconSmall(f.FullName);
-							imageList.Images.Add(ex, icon);
+							imageList.Images.Add(iconKey, icon);
 						}
 
-						iIconIndex = imageList.Images.IndexOfKey(ex);
+						iIconIndex = imageList.Images.IndexOfKey(iconKey);
 						lvi.ImageIndex = iIconIndex;
 						n++;
 						lvi_files[n] = lvi;
