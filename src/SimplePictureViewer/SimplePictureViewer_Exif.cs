@@ -12,13 +12,13 @@ namespace SimplePictureViewer
 		{
 			// 符号付き分数型
 			// 4Byteの分子（int型）・4Byteの分母（int型）
-			byte[] b = new byte[4];
-			byte[] m = new byte[4];
+			byte[] numeratorBytes = new byte[4];
+			byte[] denominatorBytes = new byte[4];
 
-			Array.Copy(bytes, 0, b, 0, 4);
-			Array.Copy(bytes, 4, m, 0, 4);
-			numerator = BitConverter.ToInt32(b, 0);
-			denominator = BitConverter.ToInt32(m, 0);
+			Array.Copy(bytes, 0, numeratorBytes, 0, 4);
+			Array.Copy(bytes, 4, denominatorBytes, 0, 4);
+			numerator = BitConverter.ToInt32(numeratorBytes, 0);
+			denominator = BitConverter.ToInt32(denominatorBytes, 0);
 		}
 
 		/// <summary>
@@ -47,13 +47,13 @@ namespace SimplePictureViewer
 		{
 			// 符号無し分数型
 			// 4Byteの分子（uint型）・4Byteの分母（uint型）
-			byte[] b = new byte[4];
-			byte[] m = new byte[4];
+			byte[] numeratorBytes = new byte[4];
+			byte[] denominatorBytes = new byte[4];
 
-			Array.Copy(bytes, 0, b, 0, 4);
-			Array.Copy(bytes, 4, m, 0, 4);
-			numerator = BitConverter.ToUInt32(b, 0);
-			denominator = BitConverter.ToUInt32(m, 0);
+			Array.Copy(bytes, 0, numeratorBytes, 0, 4);
+			Array.Copy(bytes, 4, denominatorBytes, 0, 4);
+			numerator = BitConverter.ToUInt32(numeratorBytes, 0);
+			denominator = BitConverter.ToUInt32(denominatorBytes, 0);
 		}
 
 		public double ToDouble()
@@ -77,17 +77,17 @@ namespace SimplePictureViewer
 		public ExifGPSRational(byte[] bytes)
 		{
 			// 度・分・秒をそれぞれ8バイトの符号付き分数型で保持
-			byte[] b = new byte[8];
-			byte[] m = new byte[8];
-			byte[] s = new byte[8];
+			byte[] degreeBytes = new byte[8];
+			byte[] minuteBytes = new byte[8];
+			byte[] secondBytes = new byte[8];
 
-			Array.Copy(bytes, 0, b, 0, 8);
-			Array.Copy(bytes, 8, m, 0, 8);
-			Array.Copy(bytes, 16, s, 0, 8);
+			Array.Copy(bytes, 0, degreeBytes, 0, 8);
+			Array.Copy(bytes, 8, minuteBytes, 0, 8);
+			Array.Copy(bytes, 16, secondBytes, 0, 8);
 
-			degrees = new ExifSignedRational(b);
-			minutes = new ExifSignedRational(m);
-			seconds = new ExifSignedRational(s);
+			degrees = new ExifSignedRational(degreeBytes);
+			minutes = new ExifSignedRational(minuteBytes);
+			seconds = new ExifSignedRational(secondBytes);
 		}
 
 		public override string ToString()
